@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Fixed pool of 6 seagulls; spawns are skipped while all are active.
+/// </summary>
+public class BirdSeagullPool : MonoBehaviour
+{
+    [SerializeField]
+    GameObject pooledObject;
+
+    private List<GameObject> pooledObjects;
+    
+    private void Awake()
+    {
+        pooledObjects = new List<GameObject>();
+        for (byte i = 0; i < 6; i++)
+        {
+            // Should all be invisible at first
+            GameObject obj = (GameObject)Instantiate(pooledObject);
+            // Toggled on then off so each object's enable and disable handlers run once before
+            // first use.
+            obj.SetActive(true);
+            obj.SetActive(false);
+
+            obj.transform.parent = gameObject.transform;
+
+            pooledObjects.Add(obj);
+        }
+    }
+
+    public GameObject GetPooledObject()
+    {
+        int pooledObjectsCount = pooledObjects.Count;
+
+        for (byte i = 0; i < pooledObjectsCount; i++)
+        {
+            if (!pooledObjects[i].activeInHierarchy)
+            {
+                return pooledObjects[i];
+            }
+        }
+
+        // All pooled objects are in use, nothing is returned
+        return null;
+    }
+}

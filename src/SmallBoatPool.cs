@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Fixed pool of forty boats, filled in Awake so scene start code can use it.
+/// </summary>
+public class SmallBoatPool : MonoBehaviour
+{
+    [SerializeField] private GameObject pooledObject;
+    private List<GameObject> pooledObjects;
+
+    // Use this for initialization
+    private void Awake()
+    {
+        pooledObjects = new List<GameObject>();
+
+        for (byte i = 0; i < 40; i++)
+        {
+            GameObject obj = Instantiate(pooledObject);
+            // Enabling then disabling runs each clone's activation callbacks once before it is
+            // pooled.
+            obj.SetActive(true);
+            obj.SetActive(false);
+            obj.transform.parent = gameObject.transform;
+            pooledObjects.Add(obj);
+        }
+    }
+
+    /// <summary>
+    /// Returns the first inactive boat, or null when all forty are in use.
+    /// </summary>
+    public GameObject GetPooledObject()
+    {
+        int objectListCount = pooledObjects.Count;
+        
+        for (byte i = 0; i < objectListCount; i++)
+        {
+            if (!pooledObjects[i].activeInHierarchy)
+            {
+                return pooledObjects[i];
+            }
+        }
+
+        return null;
+    }
+}
