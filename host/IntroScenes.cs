@@ -8,14 +8,16 @@ public static class IntroScenes
     /// <summary>
     /// The sound singletons; SoundManager first, since the others read it.
     /// </summary>
-    public static void Sounds(MuteButtonText muteButtonText)
+    public static SoundManager Sounds(MuteButtonText muteButtonText)
     {
-        Set(Obj("SoundManager", null).AddComponent<SoundManager>(), "muteButtonText", muteButtonText);
+        SoundManager soundManager = Obj("SoundManager", null).AddComponent<SoundManager>();
+        Set(soundManager, "muteButtonText", muteButtonText);
         Sound<GameMusic>("GameMusic", null);
         Sound<EnviornmentSounds>("EnvironmentSounds", null);
         Sound<LevelTransitionSounds>("LevelTransitionSounds", null);
         Sound<ButtonSounds>("ButtonSounds", null);
         Sound<GameObjectSounds>("GameObjectSounds", null);
+        return soundManager;
     }
 
     public static FadeTheScreen Fade(string name, GameObject canvas, bool startWithPanelOn, bool turnOffWhenDone)

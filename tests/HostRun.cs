@@ -23,11 +23,37 @@ public static class HostRun
         Application.persistentDataPath = InProcessData;
     }
 
+    /// <summary>
+    /// The intro's length, then one second for the menu's buttons to come out.
+    /// </summary>
+    public const string ToMenu = "wait 14.6";
+
     public static string NewData()
     {
         string dir = Path.Combine(Path.GetTempPath(), "plane-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
+    }
+
+    /// <summary>
+    /// A data folder whose player has done the tutorial, so the splash goes on to the menu.
+    /// </summary>
+    public static string PastTutorial(string dir = null)
+    {
+        dir = dir ?? NewData();
+        File.WriteAllText(Path.Combine(dir, "PlayerPrefs.txt"), "FirstTime=1\n");
+        return dir;
+    }
+
+    /// <summary>
+    /// The lines that the screen command printed the last time in this output.
+    /// </summary>
+    public static string LastScreen(string output)
+    {
+        int at = output.LastIndexOf("> screen", StringComparison.Ordinal);
+        Assert.True(at >= 0, "no screen in:\n" + output);
+        int end = output.IndexOf("\n> ", at + 1, StringComparison.Ordinal);
+        return end < 0 ? output.Substring(at) : output.Substring(at, end + 1 - at);
     }
 
     /// <summary>
