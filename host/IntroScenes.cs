@@ -137,6 +137,7 @@ public static class IntroScenes
 
         Set(Obj("SmallBoatPool", null).AddComponent<SmallBoatPool>(), "pooledObject", SmallBoatPrefab());
         Set(Obj("SmallBoatSpawner", null).AddComponent<SmallBoatSpawner>(), "tutorialScene", true);
+        Obj("SmallBoatLoadAtStartOfScene", null).AddComponent<SmallBoatLoadAtStartOfScene>();
         Set(Obj("SeagullPool", null).AddComponent<BirdSeagullPool>(), "pooledObject", SeagullPrefab());
         Obj("SeagullSpawner", null).AddComponent<BirdSeagullSpawner>();
         Obj("SpawnManagerForTutorial", null).AddComponent<SpawnManagerForTutorial>();

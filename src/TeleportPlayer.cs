@@ -71,6 +71,7 @@ public class TeleportPlayer : MonoBehaviour {
         if (obj.CompareTag(GameConstants.player) && PlayerHealth.playerHealth.IsPlayerAlive) {
             TeleportThePlayer();
             CountTeleports();
+            FindObjectOfType<TeleportCounter>().PlayerTeleportedCountIt();
         }
     }
 
