@@ -177,7 +177,8 @@ public static class MainScene
         Button credits = Button("Credits", canvas, gameOver.ShowCredits);
         Button leaderboards = Button("Leaderboards", canvas, googlePlay.ShowTheLeaderboard);
         Button achievements = Button("Achievements", canvas, googlePlay.ShowAllAchievements);
-        Button("GameCenterAchievements", canvas, gameCenter.ShowAllAchievements);
+        // The iOS build wires its own achievements button; it comes and goes with Android's.
+        Button("GameCenterAchievements", achievements.gameObject, gameCenter.ShowAllAchievements);
         GameObject creditsPanel = Obj("CreditsPanel", canvas, typeof(RectTransform));
         Label("CreditsText", creditsPanel, "(credits)");
         Button("Close", creditsPanel, gameOver.CloseCredits);

@@ -13,6 +13,23 @@ public static class Program
 
     public static int Main(string[] args)
     {
+        Start(args);
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            if (!Run(line))
+            {
+                break;
+            }
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Sets the data folder, the seed and the screen, registers the scenes and loads scene 0.
+    /// </summary>
+    public static void Start(string[] args)
+    {
         string data = Environment.GetEnvironmentVariable("GAME_DATA");
         string seed = Environment.GetEnvironmentVariable("GAME_SEED");
         for (int i = 0; i + 1 < args.Length; i += 2)
@@ -41,23 +58,25 @@ public static class Program
         Engine.RegisterScene(2, MainScene.Build);
         Engine.Print("data: " + Application.persistentDataPath);
         Engine.LoadScene(0);
+    }
 
-        string line;
-        while ((line = Console.ReadLine()) != null)
+    /// <summary>
+    /// Runs one typed line; false once the line is quit.
+    /// </summary>
+    public static bool Run(string line)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#"))
         {
-            line = line.Trim();
-            if (line.Length == 0 || line.StartsWith("#"))
-            {
-                continue;
-            }
-            Engine.Print("> " + line);
-            if (line == "quit")
-            {
-                break;
-            }
-            Run(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            return true;
         }
-        return 0;
+        Engine.Print("> " + line);
+        if (line == "quit")
+        {
+            return false;
+        }
+        Run(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+        return true;
     }
 
     private static float Number(string text) { return float.Parse(text, CultureInfo.InvariantCulture); }
@@ -105,7 +124,7 @@ public static class Program
     /// Steps frames. A touch is held still: Began on the first frame, Ended on the last,
     /// Stationary between. A tilt holds the device's x acceleration, then levels it.
     /// </summary>
-    private static void Play(int frames, Vector2? touch, float tilt)
+    public static void Play(int frames, Vector2? touch, float tilt)
     {
         Input.acceleration = new Vector3(tilt, 0f, 0f);
         for (int i = 0; i < frames; i++)
@@ -177,12 +196,23 @@ public static class Program
             Text text = go.GetComponent<Text>();
             if (Shown(text) && text.text.Length > 0 && text.color.a > 0f)
             {
-                Engine.Print("  text " + go.name + ": " + text.text.Replace("\n", "\\n"));
+                // A text that slides in and out shows where it is.
+                float x = go.transform.localPosition.x;
+                string at = x == 0f ? "" : " (at x " + x.ToString("F0", CultureInfo.InvariantCulture) + ")";
+                Engine.Print("  text " + go.name + at + ": " + text.text.Replace("\n", "\\n"));
             }
         }
         foreach (Button button in ShownButtons())
         {
             Engine.Print("  button " + button.name);
+        }
+        if (PlayerHealth.playerHealth != null && PlayerHealth.playerHealth.gameObject.activeInHierarchy)
+        {
+            Transform plane = PlayerHealth.playerHealth.transform;
+            float bank = plane.eulerAngles.z > 180f ? plane.eulerAngles.z - 360f : plane.eulerAngles.z;
+            Engine.Print("  plane " + plane.name + " at x " + plane.position.x.ToString("F1", CultureInfo.InvariantCulture)
+                + ", y " + plane.position.y.ToString("F1", CultureInfo.InvariantCulture)
+                + ", banked " + (int)Math.Round(bank) + (PlayerHealth.playerHealth.IsPlayerAlive ? "" : ", crashed"));
         }
     }
 }

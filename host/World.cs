@@ -117,7 +117,7 @@ public static class World
 
     private static void Hazards()
     {
-        GameObject mountain = Solid(Obj("Mountain", null, typeof(MountainScript)), GameConstants.mountain, new Vector3(12f, 80f, 16f), 40f, false, true);
+        GameObject mountain = Solid(Obj("Mountain", null, typeof(MountainScript)), GameConstants.mountain, new Vector3(8f, 80f, 16f), 40f, false, true);
         GameObject volcano = Solid(Obj("Volcano", null), GameConstants.volcano, new Vector3(16f, 24f, 16f), 12f, false, true);
         VolcanoScript volcanoScript = volcano.AddComponent<VolcanoScript>();
         volcanoScript.volcanoExplosionParticles = Particles("VolcanoExplosion", volcano).GetComponent<ParticleSystem>();

@@ -79,15 +79,20 @@ namespace UnityEngine
     {
         private static Dictionary<string, int> values;
         private static string loadedFrom;
+        private static DateTime loadedAt;
 
         private static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
+        /// <summary>
+        /// Read again when another folder is chosen or the file was changed from outside.
+        /// </summary>
         private static Dictionary<string, int> Values()
         {
-            if (values == null || loadedFrom != FilePath)
+            if (values == null || loadedFrom != FilePath || File.GetLastWriteTimeUtc(FilePath) != loadedAt)
             {
                 values = new Dictionary<string, int>();
                 loadedFrom = FilePath;
+                loadedAt = File.GetLastWriteTimeUtc(FilePath);
                 if (File.Exists(FilePath))
                 {
                     foreach (string line in File.ReadAllLines(FilePath))
@@ -119,6 +124,7 @@ namespace UnityEngine
             }
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(FilePath, lines);
+            loadedAt = File.GetLastWriteTimeUtc(FilePath);
         }
     }
 
