@@ -215,7 +215,7 @@ public static class MainScene
         holder.isKinematic = true;
         holder.useGravity = false;
 
-        GameObject body = Part("Body", plane, GameConstants.player, new Vector3(10f, 3f, 8f));
+        GameObject body = Part("Body", plane, GameConstants.player, new Vector3(6f, 3f, 8f));
         body.GetComponent<Rigidbody>().isKinematic = false;
         body.AddComponent<AudioSource>().clip = new AudioClip("planeHitSound");
         body.AddComponent<PlaneCollision>().poofParticlesObj = Poof("BodyPoof", body);

@@ -53,6 +53,7 @@ public static class Program
         Screen.width = 1920;
         Screen.height = 1080;
 
+        Engine.Reset();
         Engine.RegisterScene(0, IntroScenes.BuildIntro);
         Engine.RegisterScene(1, IntroScenes.BuildTutorial);
         Engine.RegisterScene(2, MainScene.Build);

@@ -45,7 +45,7 @@ public static class Autopilot
                 speed = (x - lastX) / (float)Math.Cos(plane.eulerAngles.z * Mathf.Deg2Rad);
             }
             lastX = x;
-            int want = Choose(plane, speed);
+            int want = Choose(plane, speed, side);
             if (want == 0 || (want != side && side != 0))
             {
                 side = 0;
@@ -89,82 +89,105 @@ public static class Autopilot
         return ahead;
     }
 
-    private static int Choose(Transform plane, float speed)
+    private static float lane;
+
+    /// <summary>
+    /// Which side to hold to bring the plane to a stop at lane: toward it until the plane could
+    /// just stop in time, then the other way; nothing once there or at cruising speed.
+    /// </summary>
+    private static int Control(float x, float s, float target)
+    {
+        float distance = target - x;
+        if (Math.Abs(distance) < 1f && Math.Abs(s) < SpeedChange)
+        {
+            return 0;
+        }
+        if (s * distance > 0f && s * s / (2f * SpeedChange) * 0.7f >= Math.Abs(distance))
+        {
+            return -Math.Sign(s);
+        }
+        if (s * distance < 0f || Math.Abs(s) < 1.2f)
+        {
+            return Math.Sign(distance);
+        }
+        return 0;
+    }
+
+    private static int Choose(Transform plane, float speed, int side)
     {
         List<Vector3[]> ahead = Ahead(plane);
-        int bestWant = 0;
         float bestScore = float.MinValue;
-        foreach (int direction in new[] { -1, 1 })
+        float best = lane;
+        // Sunk low, it may fly on past a tower, which brings the plane back level on the other side.
+        bool low = plane.position.y < -8f;
+        for (float target = low ? -81f : -60f; target <= (low ? 81f : 60f); target += 3f)
         {
-            foreach (int hold in new[] { 0, 2, 4, 7, 10, 15, 22, 30 })
+            float score = Flight(plane, speed, side, target, ahead) - Math.Abs(target - plane.position.x) * 0.05f - (Math.Abs(target - lane) < 2f ? 0f : 2f)
+                + (Math.Abs(target) > 70f ? (-plane.position.y - 8f) * 3f : 0f);
+            if (score > bestScore)
             {
-                if (hold == 0 && direction == 1)
-                {
-                    continue;
-                }
-                float score = Flight(plane, speed, direction, hold, ahead) - hold * 0.5f - (hold == 0 ? 0f : 1f);
-                if (score > bestScore)
-                {
-                    bestScore = score;
-                    bestWant = hold == 0 ? 0 : direction;
-                }
+                bestScore = score;
+                best = target;
             }
         }
-        // Braking now, towards a stop.
-        if (Math.Abs(speed) > SpeedChange)
-        {
-            float brake = Flight(plane, speed, -Math.Sign(speed), 0, ahead, true) - 1.5f;
-            if (brake > bestScore)
-            {
-                bestWant = -Math.Sign(speed);
-            }
-        }
-        return bestWant;
+        lane = best;
+        return Control(plane.position.x, speed, lane);
     }
 
     /// <summary>
-    /// How many frames the plane flies clear of every hazard: holding toward direction for hold
-    /// frames, then the other way until it stops (or, braking, the other way from the start).
+    /// How many frames the plane flies clear of every hazard on its way to the lane. It steps as
+    /// TouchController does: the held side adds half a step a frame, a new touch adds nothing on
+    /// its first frame, and the plane moves along its banked wings.
     /// </summary>
-    private static float Flight(Transform plane, float speed, int direction, int hold, List<Vector3[]> ahead, bool braking = false)
+    private static float Flight(Transform plane, float speed, int side, float target, List<Vector3[]> ahead)
     {
         float x = plane.position.x;
         float y = plane.position.y;
         float z = plane.position.z;
+        float bank = plane.eulerAngles.z > 180f ? plane.eulerAngles.z - 360f : plane.eulerAngles.z;
         float s = speed;
-        int braked = 0;
+        float held = side;
         for (int t = 1; t <= Horizon; t++)
         {
-            float h = 0f;
-            if (braking || t > hold)
+            int want = Control(x, s, target);
+            if (want == 0 || (want != side && side != 0))
             {
-                if (Math.Abs(s) > SpeedChange && (braking || braked < hold + 5))
-                {
-                    h = -Math.Sign(s);
-                    braked++;
-                }
+                side = 0;
+                held = 0f;
             }
             else
             {
-                h = direction;
+                held = side == want ? Mathf.Clamp(held + 0.5f * want, -1f, 1f) : held;
+                side = want;
             }
-            s = Mathf.Clamp(s + h * SpeedChange, -2.5f, 2.5f);
-            x += s * (h == 0f ? 1f : 0.6f);
-            y -= s * h * 0.8f;
-            if (x > 66f || x < -66f || y < -27f)
+            s = Mathf.Clamp(s + held * SpeedChange, -2.5f, 2.5f);
+            bank += (-55f * held - bank) * Math.Min(1f, 14f / 60f);
+            x += s * (float)Math.Cos(bank * Mathf.Deg2Rad);
+            y += s * (float)Math.Sin(bank * Mathf.Deg2Rad);
+            if (y < -27f)
             {
                 return t;
+            }
+            if (Math.Abs(x) > 69f)
+            {
+                // TeleportPlayer puts the default plane 31 in from the other tower, level.
+                x = Math.Sign(x) * (31f - 73f);
+                y = 0f;
+                target = x;
             }
             foreach (Vector3[] hazard in ahead)
             {
                 Vector3 at = hazard[0] + hazard[2] * t;
                 Vector3 half = hazard[1];
-                if (Math.Abs(at.x - x) < half.x + 5.5f && Math.Abs(at.y - y) < half.y + 2f && Math.Abs(at.z - z) < half.z + 4.5f)
+                // The further ahead, the less sure the guess, so the wider the berth.
+                float margin = 0.5f + 3f * t / Horizon;
+                if (Math.Abs(at.x - x) < half.x + 3f + margin && Math.Abs(at.y - y) < half.y + 1.5f + margin && Math.Abs(at.z - z) < half.z + 4f + margin)
                 {
                     return t;
                 }
             }
         }
-        return Horizon + 20f;
+        // Clear all the way: better still when the plane stays level.
+        return Horizon + 20f - Math.Max(0f, -y - 6f) * 2f;
     }
 }

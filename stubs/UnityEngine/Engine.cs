@@ -72,6 +72,34 @@ namespace UnityEngine
         public static void RegisterScene(int buildIndex, Action build) { scenes[buildIndex] = build; }
 
         /// <summary>
+        /// A new start of the player: no scene, time and frames from zero, Unity's default steps.
+        /// </summary>
+        public static void Reset()
+        {
+            foreach (GameObject go in sceneObjects.ToArray())
+            {
+                if (ReferenceEquals(go.transform.parent, null) && !go.destroyed)
+                {
+                    DestroyObject(go);
+                }
+            }
+            sceneObjects.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            activeScene = -1;
+            pendingScene = -1;
+            frameCount = 0;
+            fixedTime = 0f;
+            Time.time = 0f;
+            Time.realtime = 0f;
+            Time.levelLoadTime = 0f;
+            Time.timeScale = 1f;
+            Time.fixedDeltaTime = 0.02f;
+            Input.touches.Clear();
+            Input.acceleration = Vector3.zero;
+        }
+
+        /// <summary>
         /// As in Unity, the load happens at the end of the current frame; before the first frame it
         /// happens at once.
         /// </summary>

@@ -63,7 +63,21 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string persistentDataPath = ".";
+        private static string dataPath = ".";
+
+        /// <summary>
+        /// Set by the host; choosing it reads the saved preferences from there anew.
+        /// </summary>
+        public static string persistentDataPath
+        {
+            get { return dataPath; }
+            set
+            {
+                dataPath = value;
+                PlayerPrefs.Forget();
+            }
+        }
+
         public static int targetFrameRate = -1;
     }
 
@@ -78,21 +92,16 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         private static Dictionary<string, int> values;
-        private static string loadedFrom;
-        private static DateTime loadedAt;
 
         private static string FilePath { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt"); } }
 
-        /// <summary>
-        /// Read again when another folder is chosen or the file was changed from outside.
-        /// </summary>
+        internal static void Forget() { values = null; }
+
         private static Dictionary<string, int> Values()
         {
-            if (values == null || loadedFrom != FilePath || File.GetLastWriteTimeUtc(FilePath) != loadedAt)
+            if (values == null)
             {
                 values = new Dictionary<string, int>();
-                loadedFrom = FilePath;
-                loadedAt = File.GetLastWriteTimeUtc(FilePath);
                 if (File.Exists(FilePath))
                 {
                     foreach (string line in File.ReadAllLines(FilePath))
@@ -124,7 +133,6 @@ namespace UnityEngine
             }
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(FilePath, lines);
-            loadedAt = File.GetLastWriteTimeUtc(FilePath);
         }
     }
 
