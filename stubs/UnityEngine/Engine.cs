@@ -76,16 +76,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset()
         {
-            foreach (GameObject go in sceneObjects.ToArray())
-            {
-                if (ReferenceEquals(go.transform.parent, null) && !go.destroyed)
-                {
-                    DestroyObject(go);
-                }
-            }
-            sceneObjects.Clear();
-            coroutines.Clear();
-            invokes.Clear();
+            EndScene();
             activeScene = -1;
             pendingScene = -1;
             frameCount = 0;
@@ -144,10 +135,11 @@ namespace UnityEngine
 
         internal static void AddToScene(GameObject go) { sceneObjects.Add(go); }
 
-        private static void LoadPendingScene()
+        /// <summary>
+        /// Every object of the scene gets OnDisable and OnDestroy; its coroutines and Invokes end.
+        /// </summary>
+        private static void EndScene()
         {
-            int index = pendingScene;
-            pendingScene = -1;
             foreach (GameObject go in sceneObjects.ToArray())
             {
                 if (ReferenceEquals(go.transform.parent, null) && !go.destroyed)
@@ -158,6 +150,13 @@ namespace UnityEngine
             sceneObjects.Clear();
             coroutines.Clear();
             invokes.Clear();
+        }
+
+        private static void LoadPendingScene()
+        {
+            int index = pendingScene;
+            pendingScene = -1;
+            EndScene();
             activeScene = index;
             Time.levelLoadTime = Time.time;
             Print("scene: " + index + " loaded");
