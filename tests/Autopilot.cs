@@ -8,7 +8,7 @@ using UnityEngine;
 /// right for a while, then the other side as long to stop, or nothing), and takes the one that
 /// meets nothing for longest, holding the least.
 /// </summary>
-public static class Autopilot
+public sealed class Autopilot
 {
     private const float SpeedChange = 8f / 60f;
     private const int Horizon = 100;
@@ -19,16 +19,17 @@ public static class Autopilot
         GameConstants.enemyPirateship, GameConstants.smallBoat,
     };
 
-    private static readonly Dictionary<GameObject, Vector3> lastPositions = new Dictionary<GameObject, Vector3>();
+    private readonly Dictionary<GameObject, Vector3> lastPositions = new Dictionary<GameObject, Vector3>();
 
     /// <summary>
     /// Flies for the given seconds; it needs the sensitivity at its highest (acceleration 8).
     /// </summary>
-    public static void Fly(float seconds)
+    private int side;
+    private float lastX;
+    private float speed;
+
+    public void Fly(float seconds)
     {
-        int side = 0;
-        float lastX = 0f;
-        float speed = 0f;
         for (int frame = 0; frame < seconds * 60f; frame++)
         {
             PlayerHealth health = PlayerHealth.playerHealth;
@@ -63,7 +64,7 @@ public static class Autopilot
     /// <summary>
     /// Each hazard near the plane's height: its box now and its step a frame.
     /// </summary>
-    private static List<Vector3[]> Ahead(Transform plane)
+    private List<Vector3[]> Ahead(Transform plane)
     {
         List<Vector3[]> ahead = new List<Vector3[]>();
         foreach (GameObject go in Engine.SceneObjects())
@@ -89,7 +90,7 @@ public static class Autopilot
         return ahead;
     }
 
-    private static float lane;
+    private float lane;
 
     /// <summary>
     /// Which side to hold to bring the plane to a stop at lane: toward it until the plane could
@@ -113,7 +114,7 @@ public static class Autopilot
         return 0;
     }
 
-    private static int Choose(Transform plane, float speed, int side)
+    private int Choose(Transform plane, float speed, int side)
     {
         List<Vector3[]> ahead = Ahead(plane);
         float bestScore = float.MinValue;
@@ -187,7 +188,7 @@ public static class Autopilot
                 }
             }
         }
-        // Clear all the way: better still when the plane stays level.
-        return Horizon + 20f - Math.Max(0f, -y - 6f) * 2f;
+        // Clear all the way: better still when the plane stays level, since every turn sinks it.
+        return Horizon + 20f - Math.Max(0f, -y - 6f) * 4f;
     }
 }

@@ -51,8 +51,11 @@ public class PlayTests
         Assert.True(PlaneX(HostRun.LastScreen(tilted)) > 0f);
     }
 
-    [Fact]
-    public void StagesFollowEachOtherAndStartAgain()
+    /// <summary>
+    /// Starts the host in this process, with the sensitivity at its highest for the autopilot, and
+    /// presses Start.
+    /// </summary>
+    private static StringWriter FlyInProcess()
     {
         string data = HostRun.PastTutorial(HostRun.FreshInProcessData());
         StringWriter output = new StringWriter();
@@ -62,9 +65,17 @@ public class PlayTests
         {
             Program.Run(line);
         }
+        return output;
+    }
+
+    [Fact]
+    public void StagesFollowEachOtherAndStartAgain()
+    {
+        StringWriter output = FlyInProcess();
+        Autopilot autopilot = new Autopilot();
         for (int i = 0; i < 230 && Regex.Matches(output.ToString(), "play snowSectionMusic").Count < 2; i++)
         {
-            Autopilot.Fly(1f);
+            autopilot.Fly(1f);
         }
         string[] stages = Regex.Matches(output.ToString(), @"sound: play (\w+)SectionMusic").Select(m => m.Groups[1].Value).ToArray();
         Assert.Equal(new[] { "beginning", "snow", "cardinal", "pirateShip", "whale", "mallard", "snow" }, stages);
@@ -134,9 +145,10 @@ public class PlayTests
     [Fact]
     public void TheBestTimeIsReportedAndTheLeaderboardAndAchievementsShow()
     {
-        string output = HostRun.Run(HostRun.PastTutorial(), Then(StartAndPark, "wait 40", "press Leaderboards", "press Achievements", "press GameCenterAchievements"));
+        string output = HostRun.Run(HostRun.PastTutorial(), Then(StartAndPark, "wait 40", "screen", "press Leaderboards", "press Achievements", "press GameCenterAchievements"));
         string score = Regex.Match(output, @"social: score (\d+) to LEADERBOARD_TOP_SCORES_ID").Groups[1].Value;
-        Assert.NotEmpty(score);
+        string best = Regex.Match(output, @"HighScoreText: Best : (\d+)\.(\d\d)").Result("$1$2");
+        Assert.Equal(best, score);
         Assert.Contains("social: leaderboard LEADERBOARD_TOP_SCORES_ID\nsocial:   1. " + score, output.Replace("\r", ""));
         Assert.Equal(2, Regex.Matches(HostRun.After(output, "press Achievements"), @"social: achievements \(\d+\)").Count);
     }
