@@ -72,8 +72,9 @@ public static class World
         {
             clouds[i] = Prefab(Obj("Cloud" + i, null, typeof(CloudScript)));
         }
-        Set(Obj("CloudPool", null).AddComponent<CloudPool>(), "pooledObject", clouds);
-        Obj("CloudSpawner", null).AddComponent<CloudSpawner>();
+        CloudPool cloudPool = Obj("CloudPool", null).AddComponent<CloudPool>();
+        Set(cloudPool, "pooledObject", clouds);
+        Set(Obj("CloudSpawner", null).AddComponent<CloudSpawner>(), "cloudObjectFromPool", cloudPool);
         Obj("CloudsLoadAtStartOfScene", null).AddComponent<CloudsLoadAtStartOfScene>();
     }
 

@@ -222,6 +222,12 @@ namespace UnityEngine
         {
             foreach (Component c in go.components.ToArray())
             {
+                // As in Unity, a sound stops with its object.
+                AudioSource sound = c as AudioSource;
+                if (sound != null && sound.isPlaying)
+                {
+                    sound.Stop();
+                }
                 MonoBehaviour script = c as MonoBehaviour;
                 if (script == null)
                 {
