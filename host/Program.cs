@@ -47,13 +47,14 @@ public static class Program
         {
             data = Path.Combine(Path.GetTempPath(), "plane-game-data");
         }
+        // What an earlier start left ends first, saving to its own folder.
+        Engine.Reset();
         Directory.CreateDirectory(data);
         Application.persistentDataPath = Path.GetFullPath(data);
         UnityEngine.Random.InitState(string.IsNullOrEmpty(seed) ? 1 : int.Parse(seed, CultureInfo.InvariantCulture));
         Screen.width = 1920;
         Screen.height = 1080;
 
-        Engine.Reset();
         Engine.RegisterScene(0, IntroScenes.BuildIntro);
         Engine.RegisterScene(1, IntroScenes.BuildTutorial);
         Engine.RegisterScene(2, MainScene.Build);

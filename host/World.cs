@@ -193,7 +193,7 @@ public static class World
         ammo.AddComponent<Rigidbody>().useGravity = false;
         Particles("CannonBallExplosion", ammo).AddComponent<PirateShipCannonAmmoParticles>();
         Set(Obj("PirateShipCannonAmmoPool", null).AddComponent<PirateShipCannonAmmoPool>(), "pooledObject", Prefab(ammo));
-        GameObject ship = Solid(Obj("PirateShip", null, typeof(PirateShipMove)), GameConstants.enemyPirateship, new Vector3(12f, 40f, 30f), 20f, false, true);
+        GameObject ship = Solid(Obj("PirateShip", null, typeof(PirateShipMove)), GameConstants.enemyPirateship, new Vector3(8f, 40f, 30f), 20f, false, true);
         GameObject cannon = Obj("Cannon", ship, new Vector3(0f, 8f, 0f));
         Particles("CannonFire", cannon);
         Set(cannon.AddComponent<PirateShipCannon>(), "ammo", new GameObject[2]);

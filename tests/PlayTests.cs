@@ -57,6 +57,8 @@ public class PlayTests
     /// </summary>
     private static StringWriter FlyInProcess()
     {
+        // An earlier run in this process ends first, so that what it saves on the way out is cleared.
+        Engine.Reset();
         string data = HostRun.PastTutorial(HostRun.FreshInProcessData());
         StringWriter output = new StringWriter();
         Engine.Out = output;
@@ -143,14 +145,31 @@ public class PlayTests
     }
 
     [Fact]
-    public void TheBestTimeIsReportedAndTheLeaderboardAndAchievementsShow()
+    public void AchievementsAndTheBestTimeAreReportedAndTheButtonsShowThem()
     {
-        string output = HostRun.Run(HostRun.PastTutorial(), Then(StartAndPark, "wait 40", "screen", "press Leaderboards", "press Achievements", "press GameCenterAchievements"));
-        string score = Regex.Match(output, @"social: score (\d+) to LEADERBOARD_TOP_SCORES_ID").Groups[1].Value;
-        string best = Regex.Match(output, @"HighScoreText: Best : (\d+)\.(\d\d)").Result("$1$2");
-        Assert.Equal(best, score);
-        Assert.Contains("social: leaderboard LEADERBOARD_TOP_SCORES_ID\nsocial:   1. " + score, output.Replace("\r", ""));
-        Assert.Equal(2, Regex.Matches(HostRun.After(output, "press Achievements"), @"social: achievements \(\d+\)").Count);
+        StringWriter output = FlyInProcess();
+        new Autopilot().Fly(105f);
+        // Then it flies straight on until something hits it and the game-over buttons are out.
+        for (int i = 0; i < 200; i++)
+        {
+            Program.Run("wait 1");
+            Program.Run("screen");
+            if (HostRun.LastScreen(output.ToString()).Contains("button Retry"))
+            {
+                break;
+            }
+        }
+        foreach (string line in new[] { "press Leaderboards", "press Achievements", "press GameCenterAchievements" })
+        {
+            Program.Run(line);
+        }
+        string text = output.ToString().Replace("\r", "");
+        string score = Regex.Match(text, @"social: score (\d+) to LEADERBOARD_TOP_SCORES_ID").Groups[1].Value;
+        Assert.Equal(Regex.Match(text, @"HighScoreText: Best : (\d+)\.(\d\d)").Result("$1$2"), score);
+        Assert.Contains("social: achievement ACHIEVEMENT_100_SECONDS_ID 100%", text);
+        Assert.Contains("social: leaderboard LEADERBOARD_TOP_SCORES_ID\nsocial:   1. " + score, text);
+        Assert.Contains("social:   ACHIEVEMENT_100_SECONDS_ID 100%", HostRun.After(text, "> press Achievements"));
+        Assert.Equal(2, Regex.Matches(HostRun.After(text, "> press Achievements"), @"social: achievements \(\d+\)").Count);
     }
 
     [Fact]

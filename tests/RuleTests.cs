@@ -85,6 +85,12 @@ public class RuleTests
     public void PlanesUnlockAtTheirThresholds()
     {
         HostRun.FreshInProcessData();
+        // The game keeps what was unlocked in static flags for the rest of the app's run, and
+        // other tests in this process have had runs of their own: this run starts as a new one.
+        foreach (System.Reflection.FieldInfo flag in typeof(PlayerUnlockedPlanes).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+        {
+            flag.SetValue(null, false);
+        }
         PlayerUnlockedPlanes unlocked = null;
         Load(() =>
         {

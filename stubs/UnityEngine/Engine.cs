@@ -77,6 +77,8 @@ namespace UnityEngine
         public static void Reset()
         {
             EndScene();
+            Physics.Forget();
+            Social.Forget();
             activeScene = -1;
             pendingScene = -1;
             frameCount = 0;

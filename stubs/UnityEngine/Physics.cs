@@ -78,6 +78,8 @@ namespace UnityEngine
 
         private static readonly HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
+        internal static void Forget() { touching.Clear(); }
+
         private static List<Collider> ActiveColliders()
         {
             List<Collider> colliders = new List<Collider>();

@@ -40,6 +40,12 @@ namespace UnityEngine
 
         public static ILocalUser localUser { get { return user; } }
 
+        internal static void Forget()
+        {
+            progress.Clear();
+            scores.Clear();
+        }
+
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
             Social.progress[achievementID] = progress;
