@@ -226,10 +226,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         /// <summary>
         /// A new object joins the current scene, as in Unity. A RectTransform among the types
         /// replaces the plain Transform.
