@@ -1,5 +1,7 @@
 // Scene 2 (main): menu, play, pause and game over, built as its scene file would hold it. The
 // world the plane flies over is in World.cs.
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using static Build;
@@ -129,7 +131,7 @@ public static class MainScene
         Set(unlockables, "choosePlaneToStartWith", choosePlayerPlane);
         ChoosePlaneSection section = panel.AddComponent<ChoosePlaneSection>();
         section.planeSectionUI = panel.GetComponent<Canvas>();
-        System.Action[] choose =
+        Action[] choose =
         {
             unlockables.ChooseDefaultPlane, unlockables.ChooseOGPlane, unlockables.ChoosePaperAirplane, unlockables.ChooseBirdPlane,
             unlockables.ChoosePlaneTPlane, unlockables.ChooseHoogePlane, unlockables.ChooseCarPlane,
@@ -222,7 +224,7 @@ public static class MainScene
         GameObject propeller = Part("Propeller", plane, GameConstants.planePropeller, new Vector3(3f, 3f, 1f));
         propeller.transform.localPosition = new Vector3(0f, 0f, 5.5f);
         propeller.AddComponent<PlanePropellerSpin>().poofParticlesObj = Poof("PropellerPoof", propeller);
-        var parts = new System.Collections.Generic.List<Rigidbody> { body.GetComponent<Rigidbody>(), propeller.GetComponent<Rigidbody>() };
+        List<Rigidbody> parts = new List<Rigidbody> { body.GetComponent<Rigidbody>(), propeller.GetComponent<Rigidbody>() };
         if (wheels)
         {
             foreach (float x in new[] { -3f, 3f })

@@ -4,9 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// A player who watches the screen. Each frame it looks at what can hit the plane, guesses where
-/// each will be from how it moved the frame before, tries a few ways of holding the touch (left or
-/// right for a while, then the other side as long to stop, or nothing), and takes the one that
-/// meets nothing for longest, holding the least.
+/// each will be from how it moved the frame before, tries flying to each lane and stopping there,
+/// and picks the lane whose way meets nothing for longest, the nearer and the level the better.
+/// It only touches the left or right of the screen.
 /// </summary>
 public sealed class Autopilot
 {
@@ -20,14 +20,14 @@ public sealed class Autopilot
     };
 
     private readonly Dictionary<GameObject, Vector3> lastPositions = new Dictionary<GameObject, Vector3>();
+    private int side;
+    private float lastX;
+    private float speed;
+    private float lane;
 
     /// <summary>
     /// Flies for the given seconds; it needs the sensitivity at its highest (acceleration 8).
     /// </summary>
-    private int side;
-    private float lastX;
-    private float speed;
-
     public void Fly(float seconds)
     {
         for (int frame = 0; frame < seconds * 60f; frame++)
@@ -89,8 +89,6 @@ public sealed class Autopilot
         }
         return ahead;
     }
-
-    private float lane;
 
     /// <summary>
     /// Which side to hold to bring the plane to a stop at lane: toward it until the plane could
