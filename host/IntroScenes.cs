@@ -92,6 +92,13 @@ public static class IntroScenes
         Sounds(null);
         Obj("GameManager", null).AddComponent<GameManager>();
         GameObject plane = TutorialPlane();
+        // The box that the towers' walls see.
+        Box(plane, new Vector3(6f, 3f, 8f));
+        Rigidbody body = plane.AddComponent<Rigidbody>();
+        body.isKinematic = true;
+        body.useGravity = false;
+        Obj("TeleportCounter", null).AddComponent<TeleportCounter>();
+        World.Towers(plane.transform);
 
         ControllerManager controllerManager = Obj("ControllerManager", null).AddComponent<ControllerManager>();
         Set(controllerManager, "tiltMove", plane.GetComponent<AccelerometerLeftRight>());

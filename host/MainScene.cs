@@ -117,7 +117,7 @@ public static class MainScene
         Set(startGame, "optionsPanel", optionsPanel);
         Set(startGame, "gameTitle", title);
 
-        Set(gameOn, "gameOverCanvas", GameOverCanvas(fade, title, timer, closeCalls, googlePlay, gameCenter).GetComponent<Canvas>());
+        Set(gameOn, "gameOverCanvas", GameOverCanvas(timer, closeCalls, googlePlay, gameCenter).GetComponent<Canvas>());
         World.Build();
     }
 
@@ -166,7 +166,7 @@ public static class MainScene
         return panel;
     }
 
-    private static GameObject GameOverCanvas(FadeTheScreen fade, GameObject title, GameObject timer, GameObject closeCalls, GooglePlayServices googlePlay, GameCenterServices gameCenter)
+    private static GameObject GameOverCanvas(GameObject timer, GameObject closeCalls, GooglePlayServices googlePlay, GameCenterServices gameCenter)
     {
         GameObject canvas = Canvas("GameOverCanvas");
         GameOver gameOver = canvas.AddComponent<GameOver>();
@@ -182,6 +182,10 @@ public static class MainScene
         // The iOS build wires its own achievements button; it comes and goes with Android's.
         Button("GameCenterAchievements", achievements.gameObject, gameCenter.ShowAllAchievements);
         GameObject creditsPanel = Obj("CreditsPanel", canvas, typeof(RectTransform));
+        // Its own title and fade panel, since the menu's are switched off for the run.
+        GameObject title = Label("GameTitle", canvas, "(game title)").gameObject;
+        title.SetActive(false);
+        FadeTheScreen fade = IntroScenes.Fade("FadeScreen", canvas, false, false);
         Label("CreditsText", creditsPanel, "(credits)");
         Button("Close", creditsPanel, gameOver.CloseCredits);
         foreach (GameObject shownLater in new[] { best, retry.gameObject, credits.gameObject, leaderboards.gameObject, achievements.gameObject })

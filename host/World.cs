@@ -1,6 +1,6 @@
 // Scene 2's world: the ground, the stage loop's spawners and pools with their prefabs, the sky,
-// weather and lightning, and the boundary towers. Art is left out; each hazard has a plain box and
-// the tag that the plane and the movers compare.
+// weather and lightning, and the boundary towers, which the tutorial has as well. Art is left out;
+// each hazard has a plain box and the tag that the plane and the movers compare.
 using UnityEngine;
 using static Build;
 
@@ -13,7 +13,7 @@ public static class World
         Scenery();
         Hazards();
         Ocean();
-        Towers();
+        Towers(null);
         Obj("SpawnManager", null).AddComponent<SpawnManager>();
     }
 
@@ -41,7 +41,9 @@ public static class World
 
     private static void Ground()
     {
-        Solid(Obj("Floor", null, new Vector3(0f, -31f, 100f)), GameConstants.ground, new Vector3(400f, 2f, 600f), 0f, false, false);
+        // It catches the parts of a crashed plane, low enough that a living plane that banks all
+        // the way from one tower to the other, at the highest sensitivity, stays above it.
+        Solid(Obj("Floor", null, new Vector3(0f, -241f, 100f)), GameConstants.ground, new Vector3(400f, 2f, 600f), 0f, false, false);
         GameObject green = Obj("GreenGround", null);
         Obj("GreenTile", green, new Vector3(0f, -30f, 120f), typeof(GroundMovingScript));
         Obj("GreenTile", green, new Vector3(0f, -30f, 240f), typeof(GroundMovingScript));
@@ -220,20 +222,24 @@ public static class World
     }
 
     /// <summary>
-    /// The towers at the screen's edges; crossing one's wall brings the plane in at the other side.
+    /// The towers at the screen's edges; crossing one's wall, at any height a plane can fly at,
+    /// brings the plane in at the other side. The tutorial sets the plane; the main scene leaves it
+    /// to the chosen plane.
     /// </summary>
-    private static void Towers()
+    public static void Towers(Transform planePosition)
     {
         BoundaryTowerPositionToResolution towers = Obj("BoundaryTowers", null).AddComponent<BoundaryTowerPositionToResolution>();
         GameObject left = Obj("LeftTower", towers.gameObject, new Vector3(-73f, 0f, 0f));
         GameObject right = Obj("RightTower", towers.gameObject, new Vector3(73f, 0f, 0f));
         Set(towers, "boundaryTowerLeft", left.transform);
         Set(towers, "boundaryTowerRight", right.transform);
-        TeleportPlayer leftWall = Solid(left, "Untagged", new Vector3(2f, 60f, 60f), 0f, true, false).AddComponent<TeleportPlayer>();
+        TeleportPlayer leftWall = Solid(left, "Untagged", new Vector3(2f, 1000f, 60f), 0f, true, false).AddComponent<TeleportPlayer>();
         leftWall.leftSide = true;
+        leftWall.planePosition = planePosition;
         Set(leftWall, "oppositePositionForTeleport", right.transform);
-        TeleportPlayer rightWall = Solid(right, "Untagged", new Vector3(2f, 60f, 60f), 0f, true, false).AddComponent<TeleportPlayer>();
+        TeleportPlayer rightWall = Solid(right, "Untagged", new Vector3(2f, 1000f, 60f), 0f, true, false).AddComponent<TeleportPlayer>();
         rightWall.rightSide = true;
+        rightWall.planePosition = planePosition;
         Set(rightWall, "oppositePositionForTeleport", left.transform);
     }
 }

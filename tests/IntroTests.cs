@@ -21,12 +21,14 @@ public class IntroTests
     {
         string data = HostRun.NewData();
         string output = HostRun.Run(data, "wait 16.5",
-            "touch 300 500 1", "wait 1", "screen",
+            "touch 300 500 1", "screen", "wait 1",
             "wait 2.5", "touch 1700 500 1", "wait 1", "screen",
             "wait 2", "tilt -1 0.5", "tilt 1 0.5", "wait 1", "screen",
             "wait 3", "screen", "press Tilt", "wait 8", "screen");
         string[] screens = output.Split("> screen");
         Assert.Contains("text InstructionText: Nice!", screens[1]);
+        // Steered left past the tower, the plane came in at the right.
+        Assert.Matches(@"plane PlayerPlane at x [1-6]\d\.", screens[1]);
         Assert.Contains("text InstructionText: Awesome!", screens[2]);
         Assert.Contains("text InstructionText: Radical!", screens[3]);
         Assert.Contains("button Tilt", screens[4]);

@@ -36,16 +36,20 @@ public class PlayTests
     [Fact]
     public void TouchAndTiltSteerAndTheTowersTeleport()
     {
-        string output = HostRun.Run(HostRun.PastTutorial(), HostRun.ToMenu, "press Start", "wait 1.1",
-            "touch 1700 500 0.3", "screen", "wait 1.5", "screen", "touch 200 500 0.4", "screen", "wait 60");
+        // A long press at high sensitivity banks the plane so far that it sinks; the tower still
+        // brings it in at the other side, level.
+        string data = HostRun.PastTutorial();
+        File.AppendAllText(Path.Combine(data, "PlayerPrefs.txt"), "planeMovementSpeed=22\n");
+        string output = HostRun.Run(data, HostRun.ToMenu, "press Start", "wait 1.1",
+            "touch 1700 500 0.5", "screen", "wait 0.6", "touch 1700 500 1", "wait 1", "screen", "touch 200 500 0.4", "screen", "wait 60", "screen");
         string[] screens = output.Split("> screen");
         Assert.True(PlaneX(screens[1]) > 0f);
         Assert.Matches(@"banked -\d+", screens[1]);
-        Assert.True(PlaneX(screens[2]) < PlaneX(screens[1]), "the plane went on past the right tower and came in on the left");
+        Assert.Matches(@"plane .* y -?0\.0, banked 0\n", screens[2]);
         Assert.Matches(@"banked [1-9]\d*", screens[3]);
         Assert.Matches(@"log: Teleport count: [1-9]", output);
+        Assert.Contains("text GameOverText: Game Over", screens[4]);
 
-        string data = HostRun.PastTutorial();
         HostRun.Run(data, HostRun.ToMenu, "press Options", "press Controls", "press Back");
         string tilted = HostRun.Run(data, HostRun.ToMenu, "press Start", "wait 1.1", "tilt 1 0.5", "screen");
         Assert.True(PlaneX(HostRun.LastScreen(tilted)) > 0f);
@@ -95,7 +99,7 @@ public class PlayTests
         Assert.Contains("text GameOverText: Game Over", screen);
         Assert.Contains("button Retry", screen);
         Assert.Single(Regex.Matches(output, "log: Teleport count:"));
-        Assert.Contains("sound: play poofSound on BodyPoof", output);
+        Assert.Contains("sound: play planeHitSound on Body", output);
         Assert.Contains("sound: stop beginningSectionMusic", output);
     }
 
@@ -122,6 +126,7 @@ public class PlayTests
         Assert.DoesNotContain("button Retry", screens[screens.Length - 2]);
         Assert.Contains("button Retry", screens[screens.Length - 1]);
         Assert.Contains("scene: 2 loaded", screens[screens.Length - 1]);
+        Assert.DoesNotContain("error:", HostRun.After(output, "> press Retry"));
 
         string later = HostRun.Run(data, HostRun.ToMenu, "press Choose plane", "press Right", "screen");
         Assert.Contains("button OG plane\n", HostRun.LastScreen(later));
