@@ -93,10 +93,7 @@ public static class IntroScenes
         Obj("GameManager", null).AddComponent<GameManager>();
         GameObject plane = TutorialPlane();
         // The box that the towers' walls see.
-        Box(plane, new Vector3(6f, 3f, 8f));
-        Rigidbody body = plane.AddComponent<Rigidbody>();
-        body.isKinematic = true;
-        body.useGravity = false;
+        World.Solid(plane, GameConstants.player, new Vector3(6f, 3f, 8f), 0f, false, true);
         Obj("TeleportCounter", null).AddComponent<TeleportCounter>();
         World.Towers(plane.transform);
 

@@ -20,7 +20,7 @@ public static class World
     /// <summary>
     /// A box; a kinematic body lets it meet other boxes that have none.
     /// </summary>
-    private static GameObject Solid(GameObject go, string tag, Vector3 size, float height, bool trigger, bool body)
+    public static GameObject Solid(GameObject go, string tag, Vector3 size, float height, bool trigger, bool body)
     {
         go.tag = tag;
         Box(go, size, trigger);
@@ -41,8 +41,9 @@ public static class World
 
     private static void Ground()
     {
-        // It catches the parts of a crashed plane, low enough that a living plane that banks all
-        // the way from one tower to the other, at the highest sensitivity, stays above it.
+        // Low enough that a living plane that banks all the way from one tower to the other, at the
+        // highest sensitivity, stays above it; the parts of a plane that crashed at flying height
+        // are switched off before they fall this far.
         Solid(Obj("Floor", null, new Vector3(0f, -241f, 100f)), GameConstants.ground, new Vector3(400f, 2f, 600f), 0f, false, false);
         GameObject green = Obj("GreenGround", null);
         Obj("GreenTile", green, new Vector3(0f, -30f, 120f), typeof(GroundMovingScript));
