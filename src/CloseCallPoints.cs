@@ -79,17 +79,14 @@ public class CloseCallPoints : MonoBehaviour
     {
         playerUnlockedPlanes.Score_CloseCallsPoints = closeCallsPoints;
 
-        // Achievements fire only on an exact total of 50 or 100, not when passing them.
-        switch(closeCallsPoints)
+        // Achievements fire once the total reaches 50 or 100, also when a bonus passes them.
+        if (closeCallsPoints >= 50)
         {
-            case 50:
-                Achievements.FiftyCloseCalls();
-                break;
-            case 100:
+            Achievements.FiftyCloseCalls();
+            if (closeCallsPoints >= 100)
+            {
                 Achievements.OneHundredCloseCalls();
-                break;
-            default:
-                break;
+            }
         }
     }
 

@@ -10,7 +10,7 @@ using static Build;
 /// </summary>
 public class RuleTests
 {
-    private static void Load(Action build)
+    internal static void Load(Action build)
     {
         Engine.Out = TextWriter.Null;
         Time.fixedDeltaTime = 0.02f;
@@ -35,7 +35,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void CloseCallsCountOneOrTwentyFiveAndStopAt9999()
+    public void CloseCallsCountOneOrTwentyFiveStopAt9999AndEarnTheAchievementsTheyPassed()
     {
         CloseCallPoints points = null;
         GameObject enemy = null;
@@ -44,6 +44,7 @@ public class RuleTests
         Load(() =>
         {
             Plane(Vector3.one);
+            Obj("PlayerUnlockedPlanes", null).AddComponent<PlayerUnlockedPlanes>();
             near = Obj("CloseCallTrigger", null, new Vector3(-20f, 0f, 0f), typeof(PlaneCloseCallTrigger));
             bonus = Obj("BonusCloseCallTrigger", null, new Vector3(20f, 0f, 0f), typeof(PlaneCloseCallTrigger));
             bonus.GetComponent<PlaneCloseCallTrigger>().bonusCloseCall = true;
@@ -69,6 +70,12 @@ public class RuleTests
             Pass(enemy, bonus);
         }
         Assert.Equal("9999", text.text);
+
+        StringWriter output = new StringWriter();
+        Engine.Out = output;
+        PlayerHealth.playerHealth.GotHit();
+        Assert.Contains("social: achievement ACHIEVEMENT_ESCAPED_DEATH_50_ID 100%", output.ToString());
+        Assert.Contains("social: achievement ACHIEVEMENT_ESCAPED_DEATH_100_ID 100%", output.ToString());
     }
 
     private static void Pass(GameObject enemy, GameObject trigger)
