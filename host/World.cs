@@ -165,7 +165,7 @@ public static class World
     /// A bird as the pools hold it: a parent that switches the bird back on, the bird, and the
     /// feathers that fly when it falls to the ground.
     /// </summary>
-    private static GameObject Bird(string name)
+    public static GameObject Bird(string name)
     {
         GameObject group = Obj(name, null);
         GameObject bird = Solid(Obj(name + "Bird", group), GameConstants.enemy, new Vector3(3f, 2f, 3f), 0f, false, false);

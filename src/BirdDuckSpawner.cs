@@ -210,8 +210,8 @@ public class BirdDuckSpawner : MonoBehaviour
         {
             birds[i] = birdDuckObjectFromPool.GetPooledObject();
 
-            // An early break leaves later array slots null, and the MoveEnds calls below would
-            // then get a null bird.
+            // An early break leaves later array slots null; MoveEnds leaves a pair with a null
+            // bird where it is.
             if (birds[i] == null)
                 break;
 
@@ -233,6 +233,9 @@ public class BirdDuckSpawner : MonoBehaviour
     /// </summary>
     IEnumerator MoveEnds(GameObject _birdOne, GameObject _birdTwo, float targetPosX)
     {
+        if (_birdOne == null || _birdTwo == null)
+            yield break;
+
         // Ends only when the first bird lands exactly on its target; MoveTowards does reach it
         // exactly, and the second bird travels the same distance, so both arrive together.
         while (_birdOne.transform.position.x != -targetPosX)

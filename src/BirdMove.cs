@@ -31,6 +31,7 @@ public class BirdMove : MonoBehaviour
         if (thisTransform.position.z <= -30f)
         {
             RestartParent();
+            return;
         }
 
         // Birds move backwards to the player
@@ -126,7 +127,8 @@ public class BirdMove : MonoBehaviour
             rb.useGravity = true;
         }
 
-        // If the bird has not reached the ground within 2 seconds it is turned off anyway.
+        // If the bird has not reached the ground within 2 seconds its pooled parent is turned off
+        // anyway, so the pool can use it again.
         Invoke("TurnOffObject", 2f);
 
         crashed = true;
@@ -135,6 +137,6 @@ public class BirdMove : MonoBehaviour
     void TurnOffObject()
     {
         if (gameObject.activeSelf)
-            Restart();
+            RestartParent();
     }
 }

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Build;
+
+/// <summary>
+/// The rules that the stages' spawners, pools and effects rest on, each in a small scene.
+/// </summary>
+public class StageRuleTests
+{
+    private static bool Active(string name, Func<Vector3, bool> where)
+    {
+        return Engine.SceneObjects().Any(go => go.name == name && go.activeInHierarchy && where(go.transform.position));
+    }
+
+    [Fact]
+    public void DuckFormationsShortOfBirdsSpreadTheirWholePairsAndFallenDucksGoBackToThePool()
+    {
+        BirdDuckPool pool = null;
+        BirdDuckSpawner spawner = null;
+        GameObject vane = null;
+        RuleTests.Load(() =>
+        {
+            pool = Obj("BirdDuckPool", null).AddComponent<BirdDuckPool>();
+            Set(pool, "pooledObject", World.Bird("Duck"));
+            spawner = Obj("BirdDuckSpawner", null).AddComponent<BirdDuckSpawner>();
+            vane = World.Solid(Obj("Vane", null, new Vector3(0f, 0f, 500f)), GameConstants.windmillVane, new Vector3(8f, 30f, 2f), 0f, false, false);
+        });
+        StringWriter output = new StringWriter();
+        Engine.Out = output;
+        // 7, 7 and 3 of the pool's 21 leave the gap formation four birds: its two outer pairs
+        // lack a bird, its inner pair is whole.
+        spawner.BringOutLeftFormationBirds();
+        spawner.BringOutRightFormationBirds();
+        spawner.BringOutSmallVShapedFormationBirds();
+        spawner.BringOutUpsideDownVWithGapInMiddleFormationBirds();
+        Program.Play(70, null, 0f);
+        Assert.DoesNotContain("error:", output.ToString());
+        Assert.True(Active("DuckBird", p => p.x == -16f) && Active("DuckBird", p => p.x == 16f));
+
+        // All have passed the player; one flies into a vane and falls, but not to the ground.
+        Program.Play(200, null, 0f);
+        GameObject duck = pool.GetPooledObject();
+        duck.SetActive(true);
+        duck.transform.position = vane.transform.position;
+        Program.Play(135, null, 0f);
+        Assert.False(duck.activeSelf);
+    }
+}
