@@ -122,9 +122,10 @@ public class EnviornmentSounds : MonoBehaviour {
     {
         isVolumeDoneFadingOut = false;
 
-        // 0.02 per fixed step is 50 steps, about one second at the default 0.02 s physics step.
+        // 0.02 per fixed step is 50 steps from full volume, about one second at the default 0.02 s
+        // physics step; a quieter clip fades from its own level.
         float increment = .02f;
-        float volumeLevelFade = 1;
+        float volumeLevelFade = audioSource.volume;
 
         while (volumeLevelFade > 0)
         {

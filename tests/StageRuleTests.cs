@@ -48,4 +48,16 @@ public class StageRuleTests
         Program.Play(135, null, 0f);
         Assert.False(duck.activeSelf);
     }
+
+    [Fact]
+    public void AQuietAmbienceFadesOutFromItsOwnVolume()
+    {
+        RuleTests.Load(() => { });
+        AudioSource source = EnviornmentSounds.es.GetComponent<AudioSource>();
+        EnviornmentSounds.es.PlayOceanSectionSounds();
+        Program.Play(120, null, 0f);
+        Assert.Equal(0.02f, source.volume);
+        EnviornmentSounds.es.PlayRainSectionSounds();
+        Assert.True(source.volume <= 0.02f);
+    }
 }
