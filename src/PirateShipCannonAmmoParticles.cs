@@ -2,10 +2,13 @@ using UnityEngine;
 
 public class PirateShipCannonAmmoParticles : MonoBehaviour
 {
+    Transform shell;
+
     public void PlayParticles()
     {
         // Detaches all children of the shell so the particles stay where they are when the shell
-        // turns off; they are not reattached here.
+        // turns off; TurnOffObject puts them back on the shell.
+        shell = transform.parent;
         transform.parent.DetachChildren();
 
         ParticleSystem particleSys = GetComponent<ParticleSystem>();
@@ -16,5 +19,11 @@ public class PirateShipCannonAmmoParticles : MonoBehaviour
     void TurnOffObject()
     {
         gameObject.SetActive(false);
+
+        // Back on its shell, at its place and switched on as it came, so the shell's next hit
+        // finds the particles again.
+        transform.parent = shell;
+        transform.localPosition = Vector3.zero;
+        gameObject.SetActive(true);
     }
 }

@@ -60,4 +60,29 @@ public class StageRuleTests
         EnviornmentSounds.es.PlayRainSectionSounds();
         Assert.True(source.volume <= 0.02f);
     }
+
+    [Fact]
+    public void AShellShowsItsExplosionOnEveryHit()
+    {
+        GameObject plane = null;
+        GameObject shell = null;
+        PirateShipCannonAmmoParticles particles = null;
+        RuleTests.Load(() =>
+        {
+            plane = World.Solid(IntroScenes.TutorialPlane(), GameConstants.player, new Vector3(6f, 3f, 8f), 0f, false, true);
+            shell = World.Solid(Obj("CannonBall", null, typeof(PirateShipCannonAmmo)), GameConstants.enemy, new Vector3(2f, 2f, 2f), 0f, false, false);
+            shell.AddComponent<Rigidbody>().useGravity = false;
+            particles = Obj("CannonBallExplosion", shell, typeof(ParticleSystem)).AddComponent<PirateShipCannonAmmoParticles>();
+            shell.transform.position = new Vector3(0f, 0f, -20f);
+        });
+        Program.Play(80, null, 0f);
+
+        // The same shell, fired again from elsewhere, hits again.
+        plane.transform.position = new Vector3(30f, 0f, 0f);
+        shell.transform.position = new Vector3(30f, 0f, -20f);
+        shell.SetActive(true);
+        Program.Play(30, null, 0f);
+        Assert.True(particles.gameObject.activeInHierarchy);
+        Assert.Equal(30f, particles.transform.position.x, 3);
+    }
 }
