@@ -174,10 +174,11 @@ public class SkyboxController : MonoBehaviour
 
     /// <summary>
     /// RenderSettings.skybox is a shared material asset; restoring it here keeps a fade colour from
-    /// staying on it.
+    /// staying on it. A fade cut off here no longer runs, so later requests are taken again.
     /// </summary>
     private void OnDisable()
     {
         RenderSettings.skybox.SetColor(GameConstants.skyboxColor, colorInitializedWith);
+        running = false;
     }
 }

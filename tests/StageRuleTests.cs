@@ -85,4 +85,19 @@ public class StageRuleTests
         Assert.True(particles.gameObject.activeInHierarchy);
         Assert.Equal(30f, particles.transform.position.x, 3);
     }
+
+    [Fact]
+    public void ASkyFadeCutOffBySwitchingOffDoesNotBlockTheNext()
+    {
+        RenderSettings.skybox.SetColor(GameConstants.skyboxColor, new Color(0.5f, 0.75f, 1f, 1f));
+        SkyboxController sky = null;
+        RuleTests.Load(() => sky = Obj("Skybox", null).AddComponent<SkyboxController>());
+        sky.TransitionFromSunToSnow();
+        Program.Play(30, null, 0f);
+        sky.gameObject.SetActive(false);
+        sky.gameObject.SetActive(true);
+        sky.TransitionFromSunToDark();
+        Program.Play(60, null, 0f);
+        Assert.True(RenderSettings.skybox.GetColor(GameConstants.skyboxColor).b < 0.9f);
+    }
 }
