@@ -8,6 +8,8 @@ public class SmallBoatSpawner : MonoBehaviour
 {
     [SerializeField] private bool tutorialScene;
     private bool routineRunning;
+    private bool middleRoutineRunning;
+    private bool rightRoutineRunning;
     private bool stopSpawn;
 
     [SerializeField] private SmallBoatPool smallBoatObjectFromPool;
@@ -27,13 +29,21 @@ public class SmallBoatSpawner : MonoBehaviour
         // Clears the stop flag first so a call made after a stop restarts spawning.
         stopSpawn = false;
 
+        // Each lane has its own flag, cleared when its loop ends, so a restart starts again
+        // whichever lanes have already stopped.
         if (!routineRunning)
         {
-            // One flag guards all three routines; only the left one clears it, after its loop
-            // ends.
             routineRunning = true;
             StartCoroutine(SpawnObjectsLeftSide());
+        }
+        if (!middleRoutineRunning)
+        {
+            middleRoutineRunning = true;
             StartCoroutine(SpawnObjectsMiddle());
+        }
+        if (!rightRoutineRunning)
+        {
+            rightRoutineRunning = true;
             StartCoroutine(SpawnObjectsRightSide());
         }
     }
@@ -88,6 +98,8 @@ public class SmallBoatSpawner : MonoBehaviour
             float randomSpawnRate = Random.Range(minRateOfSpawn, maxRateOfSpawn);
             yield return new WaitForSeconds(randomSpawnRate);
         }
+
+        middleRoutineRunning = false;
     }
 
     private IEnumerator SpawnObjectsRightSide()
@@ -112,6 +124,8 @@ public class SmallBoatSpawner : MonoBehaviour
             float randomSpawnRate = Random.Range(minRateOfSpawn, maxRateOfSpawn);
             yield return new WaitForSeconds(randomSpawnRate);
         }
+
+        rightRoutineRunning = false;
     }
 
     private void Spawn(byte sectionValue)

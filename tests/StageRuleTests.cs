@@ -100,4 +100,32 @@ public class StageRuleTests
         Program.Play(60, null, 0f);
         Assert.True(RenderSettings.skybox.GetColor(GameConstants.skyboxColor).b < 0.9f);
     }
+
+    [Fact]
+    public void SmallBoatsComeBackInEveryLaneAfterAQuickRestart()
+    {
+        UnityEngine.Random.InitState(1);
+        SmallBoatSpawner spawner = null;
+        RuleTests.Load(() =>
+        {
+            Set(Obj("SmallBoatPool", null).AddComponent<SmallBoatPool>(), "pooledObject", IntroScenes.SmallBoatPrefab());
+            spawner = Obj("SmallBoatSpawner", null).AddComponent<SmallBoatSpawner>();
+        });
+        spawner.BringOutTheSmallBoats();
+        // Restarted at each moment of the lanes' waits, so at some restart one lane is still
+        // waiting while the others have stopped.
+        for (int frames = 1; frames <= 30; frames++)
+        {
+            spawner.StopSpawn = true;
+            Program.Play(frames, null, 0f);
+            foreach (GameObject boat in Engine.SceneObjects().Where(go => go.name == "SmallBoat(Clone)").ToList())
+            {
+                boat.SetActive(false);
+            }
+            spawner.BringOutTheSmallBoats();
+            Program.Play(36, null, 0f);
+            Assert.True(Active("SmallBoat(Clone)", p => p.x < -30f) && Active("SmallBoat(Clone)", p => p.x >= -25f && p.x <= 26f)
+                && Active("SmallBoat(Clone)", p => p.x >= 30f), "a lane stayed empty after a restart " + frames + " frames on");
+        }
+    }
 }
