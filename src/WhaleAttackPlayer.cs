@@ -113,12 +113,15 @@ public class WhaleAttackPlayer : MonoBehaviour
 
 
     /// <summary>
-    /// The pose is reset so a pooled whale starts its next arc from zero.
+    /// The pose is reset so a pooled whale starts its next arc from zero; an arc cut off here no
+    /// longer runs, so the next InitiateWhaleSequence starts one again.
     /// </summary>
     private void OnDisable()
     {
         Vector3 thisGuyToReset = new Vector3(0, 0, 0);
         transform.localPosition = thisGuyToReset;
         transform.localEulerAngles = thisGuyToReset;
+        GetComponent<Animator>().enabled = false;
+        routineRunning = false;
     }
 }

@@ -128,4 +128,25 @@ public class StageRuleTests
                 && Active("SmallBoat(Clone)", p => p.x >= 30f), "a lane stayed empty after a restart " + frames + " frames on");
         }
     }
+
+    [Fact]
+    public void AWhaleCutOffMidArcRisesAgainOnItsNextUse()
+    {
+        WhaleAttackPlayer whale = null;
+        RuleTests.Load(() =>
+        {
+            GameObject body = Obj("WhaleBody", null, typeof(Animator));
+            whale = body.AddComponent<WhaleAttackPlayer>();
+            ParticleSystem splash = Obj("Splash", body, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+            whale.whaleLeftFinParticles = whale.whaleRightFinParticles = whale.whaleTailParticles = whale.whaleBodyParticles = splash;
+        });
+        whale.InitiateWhaleSequence();
+        Program.Play(30, null, 0f);
+        whale.gameObject.SetActive(false);
+        whale.gameObject.SetActive(true);
+        Assert.False(whale.GetComponent<Animator>().enabled);
+        whale.InitiateWhaleSequence();
+        Program.Play(30, null, 0f);
+        Assert.True(whale.transform.localPosition.y > 10f);
+    }
 }
