@@ -94,7 +94,7 @@ public sealed class GameControl
         if (File.Exists(FILE_NAME) == true)
         {
             BinaryFormatter binaryFormatter = new BinaryFormatter();
-            FileStream fileStream = File.OpenRead(FILE_NAME);
+            using FileStream fileStream = File.OpenRead(FILE_NAME);
             GameData gameData = (GameData)binaryFormatter.Deserialize(fileStream);
             savedScore = gameData.PlayerScore;
 
@@ -119,7 +119,7 @@ public sealed class GameControl
         if (File.Exists(FILE_NAME) == true)
         {
             BinaryFormatter binaryFormatter = new BinaryFormatter();
-            FileStream fileStream = File.OpenRead(FILE_NAME);
+            using FileStream fileStream = File.OpenRead(FILE_NAME);
             GameData gameData = (GameData)binaryFormatter.Deserialize(fileStream);
             playerPlaneIndex = gameData.InitializePlayerPlaneIndex;
             fileStream.Close();

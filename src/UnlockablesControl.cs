@@ -71,7 +71,7 @@ public class UnlockablesControl
             // The binder limits deserialization to the three types it accepts, and any other type
             // name throws SerializationException.
             read.Binder = new UnlockablesBinder();
-            FileStream rFile = File.OpenRead(FILE_NAME);
+            using FileStream rFile = File.OpenRead(FILE_NAME);
             List<UnlockablesData> thisList = (List<UnlockablesData>)read.Deserialize(rFile);
 
             int numList = thisList.Count;
@@ -128,7 +128,7 @@ public class UnlockablesControl
     {
         BinaryFormatter read = new BinaryFormatter();
         read.Binder = new UnlockablesBinder();
-        FileStream rFile = File.OpenRead(FILE_NAME);
+        using FileStream rFile = File.OpenRead(FILE_NAME);
         List<UnlockablesData> tempCurrentList = (List<UnlockablesData>)read.Deserialize(rFile);
 
         int numList = tempCurrentList.Count;
