@@ -91,9 +91,9 @@ public class AccelerometerLeftRight : MonoBehaviour
             }
 
             // Stops moving until player is alive and allowed to move
-            if (Math.Abs(move) < 0.01f)
+            if (Math.Abs(move) <= 0.01f)
             {
-                // Once the leftover drift is below 0.01 there is nothing left to ease out, so the
+                // Once the leftover drift is 0.01 or less there is nothing left to ease out, so the
                 // coroutine ends; it must be started again to move.
                 break;
             }

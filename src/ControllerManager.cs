@@ -82,11 +82,13 @@ public class ControllerManager : MonoBehaviour
 
     public void TurnTheTouchOn()
     {
+        setting = false; //touch
         TurnTouchOn();
     }
 
     public void TurnTheTiltOn()
     {
+        setting = true; //tilt
         TurnTiltOn();
     }
 

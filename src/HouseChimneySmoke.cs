@@ -21,6 +21,7 @@ public class HouseChimneySmoke : MonoBehaviour
 		if(smoke.localPosition.z >= 20)
 		{
 			Destroy();
+			return;
 		}
 		
 		smoke.Rotate(0, 50 * Time.deltaTime, 50 * Time.deltaTime, Space.Self);

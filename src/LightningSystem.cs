@@ -4,6 +4,7 @@ using UnityEngine;
 public class LightningSystem : MonoBehaviour
 {
     bool startFlashLightning = false;
+    bool routineRunning = false;
     public GameObject[] lightningStrikes;
     byte lightningGameObjectIndex = 0;
 
@@ -12,9 +13,12 @@ public class LightningSystem : MonoBehaviour
     // ===================================
     public void StartLightning()
     {
-        // Each call starts another loop, so calling it twice before stopping runs two loops over
-        // the same index.
-        StartCoroutine(LightningFlashes());
+        // A loop still in its wait after a stop goes on, so only one loop walks the strikes.
+        startFlashLightning = true;
+        if (!routineRunning)
+        {
+            StartCoroutine(LightningFlashes());
+        }
     }
 
     public void StopLightning()
@@ -25,6 +29,7 @@ public class LightningSystem : MonoBehaviour
 
     IEnumerator LightningFlashes()
     {
+        routineRunning = true;
         startFlashLightning = true;
         // The length is cast to byte, so arrays longer than 255 would wrap the bound.
         byte sizeOfLightningArray = (byte) lightningStrikes.Length;
@@ -56,5 +61,7 @@ public class LightningSystem : MonoBehaviour
 
             yield return new WaitForSeconds(Random.Range(0.25f, 4f));
         }
+
+        routineRunning = false;
     }
 }

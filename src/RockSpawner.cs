@@ -25,6 +25,9 @@ public class RockSpawner : MonoBehaviour
 
     public void BringOutTheRocks()
     {
+        // Clears the stop flag first, so a loop that has not yet reached its stop check goes on.
+        stopSpawn = false;
+
         // Guard stops a second spawn loop running beside the first.
         if (!routineRunning)
         {

@@ -28,10 +28,9 @@ public class ShowBonusPointsText : MonoBehaviour
 
     private IEnumerator MoveTextToScreen()
     {
-        yield return new WaitForEndOfFrame();
-        // The flag is set only after one frame, so two calls in the same frame can each start a
-        // routine.
+        // Set before the first wait, so a second call in the same frame is dropped.
         isRoutineRunning = true;
+        yield return new WaitForEndOfFrame();
 
         // Animate value xPosition, store yPosition and zPosition 
         float xPosition = textTransform.anchoredPosition3D.x;

@@ -32,8 +32,10 @@ public class SlowMotion : MonoBehaviour
             yield return new WaitForSeconds(1.0f/60.0f);
         }
 
-        // Sets speed back to exactly 1, since the float steps overshoot slightly.
+        // Sets speed and the physics step back to exactly 1 and 0.02, since the float steps
+        // overshoot slightly.
         Time.timeScale = 1.0f;
+        Time.fixedDeltaTime = 0.02f;
     }
 
     private void OnDisable()

@@ -85,10 +85,11 @@ public class TheOcean : MonoBehaviour
         routineRunning = false;
         ResetOceanPosition();
         // The ocean objects stay active a moment longer so the tree particles can finish before
-        // they vanish.
+        // they vanish, unless the ocean has been brought out again meanwhile.
         float waitForTreeParticlesToFinishPlaying = 1.5f;
         yield return new WaitForSeconds(waitForTreeParticlesToFinishPlaying);
-        allOceanObjects.SetActive(false);
+        if (routineRunning == false)
+            allOceanObjects.SetActive(false);
     }
 
     private void ResetOceanPosition()
