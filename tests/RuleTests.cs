@@ -12,6 +12,9 @@ public class RuleTests
 {
     internal static void Load(Action build)
     {
+        // The game fixes its save paths when first used, so the scenes here use this process's one
+        // data folder.
+        Application.persistentDataPath = HostRun.InProcessData;
         Engine.Out = TextWriter.Null;
         Time.fixedDeltaTime = 0.02f;
         Engine.RegisterScene(9, () =>
