@@ -17,7 +17,7 @@ public class BirdSeagullPool : MonoBehaviour
         for (byte i = 0; i < 6; i++)
         {
             // Should all be invisible at first
-            GameObject obj = (GameObject)Instantiate(pooledObject);
+            GameObject obj = Instantiate(pooledObject);
             // Toggled on then off so each object's enable and disable handlers run once before
             // first use.
             obj.SetActive(true);

@@ -40,7 +40,7 @@ public class ChoosePlayerPlane : MonoBehaviour
 
             Quaternion zeroRotation = new Quaternion(0.0f, 0f, 0f, 1f);
             Vector3 zeroVector = new Vector3(0f, 0f, 0f);
-            instantiatedPlaneReference = (GameObject)Instantiate(planeObjects[planeIndex], zeroVector, zeroRotation);
+            instantiatedPlaneReference = Instantiate(planeObjects[planeIndex], zeroVector, zeroRotation);
             instantiatedPlaneReference.SetActive(true);
             // Parented after spawning at world origin, so it keeps world zero, not the parent's
             // offset.

@@ -23,7 +23,7 @@ public class EnemyPlanePool : MonoBehaviour {
         {
             // Find the object
             // Then set it inactive
-            GameObject go = (GameObject)Instantiate(pooledObject);
+            GameObject go = Instantiate(pooledObject);
             /* We need to activate the object first due to unity crashing and saying the method was never called. 
              * So what we do is activate it so its all preset and saved in memory.
              * The we deactivate it after. */

@@ -22,7 +22,7 @@ public class HousePool : MonoBehaviour
     	
     	for(byte i = 0; i < 2; i++)
     	{
-    		GameObject obj = (GameObject)Instantiate(pooledObject);
+    		GameObject obj = Instantiate(pooledObject);
     		
     		// Switching each copy on and then off runs its first activation before the pool hands
     		// it out.
