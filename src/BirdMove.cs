@@ -35,7 +35,7 @@ public class BirdMove : MonoBehaviour
         }
 
         // Birds move backwards to the player
-        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 100f), Space.World);
+        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.birdSpeed), Space.World);
     }
 
     void RestartParent()

@@ -58,7 +58,7 @@ public class CloudScript : MonoBehaviour
             Destroy();
         }
         // Movement still runs on the frame the cloud is deactivated.
-        thisTransform.Translate(new Vector3(0f, 0f, -1 * Time.deltaTime * 45f), Space.World);
+        thisTransform.Translate(new Vector3(0f, 0f, -1 * Time.deltaTime * GameConstants.objectSpeed), Space.World);
     }
 
     //-----------------------------Private Methods--------------------------

@@ -23,7 +23,7 @@ public class GroundMovingScript : MonoBehaviour
 			MoveBack();
 		}
 		
-		thisTransform.Translate(new Vector3(0,0, -1) * Time.deltaTime * 45, Space.World);
+		thisTransform.Translate(new Vector3(0,0, -1) * Time.deltaTime * GameConstants.objectSpeed, Space.World);
 	}
 	
 	private void MoveBack()

@@ -18,7 +18,7 @@ public class HouseScript : MonoBehaviour
 			Destroy();
 		}
 		
-		thisTransform.Translate(new Vector3(0,0,-1) * Time.deltaTime * 45, Space.World);
+		thisTransform.Translate(new Vector3(0,0,-1) * Time.deltaTime * GameConstants.objectSpeed, Space.World);
 	}
 	
 	private void Destroy()

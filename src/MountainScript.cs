@@ -30,7 +30,7 @@ public class MountainScript : MonoBehaviour
 
         // Moves toward the player at 45 units per second in world space, so the random y rotation
         // does not bend its path.
-        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * 45f), Space.World);
+        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * GameConstants.objectSpeed), Space.World);
     }
 
     void Destroy()

@@ -37,7 +37,7 @@ public class PirateShipMove : MonoBehaviour
         }
 
         // Moves in local space at 40 units per second, so the ship's own facing sets its path.
-        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * 40f), 
+        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * GameConstants.shipSpeed), 
                                 Space.Self);
     }
 

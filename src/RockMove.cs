@@ -59,7 +59,7 @@ public class RockMove : MonoBehaviour
 
         // Moves in local space, so a rock's random Y turn changes its path; it still runs the
         // frame it is deactivated.
-        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 45.0f));
+        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.objectSpeed));
     }
 
     /// <summary>

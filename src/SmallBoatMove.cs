@@ -25,7 +25,7 @@ public class SmallBoatMove : MonoBehaviour
         // Once gravity is on, the scripted forward motion stops and physics moves the boat.
         if (!gravityEnabled)
         {
-            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 40.0f));
+            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.shipSpeed));
         }
     }
 

@@ -38,7 +38,7 @@ public class SnowGroundMoving : MonoBehaviour
             MoveBack();
         }
 
-        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 45.0f));
+        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.objectSpeed));
     }
 
     private void MoveBack()

@@ -44,7 +44,7 @@ public class SnowGroundSystem : MonoBehaviour
         // 200 units at 45 per second takes about 4.4 s.
         while (thisTransform.position.z >= midPosition)
         {
-            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 45.0f));
+            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.objectSpeed));
             yield return new WaitForFixedUpdate();
         }
 
@@ -64,7 +64,7 @@ public class SnowGroundSystem : MonoBehaviour
 
         while (thisTransform.position.z >= endPosition)
         {
-            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 45.0f));
+            thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.objectSpeed));
             yield return new WaitForFixedUpdate();
         }
 

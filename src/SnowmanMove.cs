@@ -36,7 +36,7 @@ public class SnowmanMove : MonoBehaviour {
         if (thisTransform.position.z <= -10f) {
             Destroy();
         }
-        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * 45f));
+        thisTransform.Translate(new Vector3(0f, 0f, -1f * Time.deltaTime * GameConstants.objectSpeed));
     }
 
     private void Destroy() {

@@ -50,7 +50,7 @@ public class TheOcean : MonoBehaviour
         // eight seconds.
         while(thisTransform.position.z > 100.0f)
         {
-            thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * 45.0f));
+            thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * GameConstants.objectSpeed));
             yield return new WaitForFixedUpdate();
         }
         thisTransform.position = targetPosition;
@@ -79,7 +79,7 @@ public class TheOcean : MonoBehaviour
         // from the same place.
         while(thisTransform.position.z > -240.0f)
         {
-            thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * 45.0f));
+            thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * GameConstants.objectSpeed));
             yield return new WaitForFixedUpdate();
         }
         routineRunning = false;

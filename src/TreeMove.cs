@@ -43,7 +43,7 @@ public class TreeMove : MonoBehaviour
         }
         if(thisTransform.position.z <= -10.0f)
             Destroy();
-        thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * 45.0f), Space.World);
+        thisTransform.Translate(new Vector3(0.0f, 0.0f, -1.0f * Time.deltaTime * GameConstants.objectSpeed), Space.World);
     }
 
     private void Destroy()

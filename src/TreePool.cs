@@ -12,7 +12,7 @@ public class TreePool : MonoBehaviour
 
     private void Start() {
         if(pooledObject == null)
-            pooledObject = GameObject.FindGameObjectWithTag("PineTree");
+            pooledObject = GameObject.FindGameObjectWithTag(GameConstants.pineTree);
 
         pooledObjects = new List<GameObject>();
 

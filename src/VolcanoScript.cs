@@ -45,7 +45,7 @@ public class VolcanoScript : MonoBehaviour
             }
         }
 
-        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 45f), Space.World);
+        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.objectSpeed), Space.World);
     }
 
 

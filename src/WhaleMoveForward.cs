@@ -43,7 +43,7 @@ public class WhaleMoveForward : MonoBehaviour
             }
         }
 
-        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * 40), Space.World);
+        thisTransform.Translate(new Vector3(0, 0, -1 * Time.deltaTime * GameConstants.whaleSpeed), Space.World);
     }
 
 
