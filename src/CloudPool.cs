@@ -20,13 +20,13 @@ public class CloudPool : MonoBehaviour
             for (byte i = 0; i < 9; i++)
             {
                 byte whichCloudToSpawn = (byte)Random.Range(0, 4);
-                GameObject pooledObject2 = Instantiate(pooledObject[whichCloudToSpawn]);
+                GameObject cloud = Instantiate(pooledObject[whichCloudToSpawn]);
                 // Activating then deactivating runs each clone's Awake and OnEnable once before it
                 // is pooled.
-                pooledObject2.SetActive(true);
-                pooledObject2.SetActive(false);
-                pooledObject2.transform.parent = gameObject.transform;
-                pooledObjects.Add(pooledObject2);
+                cloud.SetActive(true);
+                cloud.SetActive(false);
+                cloud.transform.parent = gameObject.transform;
+                pooledObjects.Add(cloud);
             }
         }
     }

@@ -22,9 +22,9 @@ public class CloudScript : MonoBehaviour
         // Size is saved before stretching so OnDisable can undo it, keeping stretches from adding
         // up across reuses.
         initialCloudSize = thisTransform.localScale;
-        float randomStretch1 = Random.Range(0.1f, 1.9f);
-        float randomStretch2 = Random.Range(0.1f, 3.1f);
-        thisTransform.localScale += new Vector3(randomStretch2, 0f, randomStretch1);
+        float randomStretchZ = Random.Range(0.1f, 1.9f);
+        float randomStretchX = Random.Range(0.1f, 3.1f);
+        thisTransform.localScale += new Vector3(randomStretchX, 0f, randomStretchZ);
     }
 
     private void Update()

@@ -116,10 +116,10 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			if (locked)
 			{
 				// Survive at least 10 seconds; close calls are not required.
-				float limit = 10f;
-				ushort limit2 = 0;
+				float timeLimit = 10f;
+				ushort closeCallsLimit = 0;
 
-				if (score_time >= limit && score_closeCallsPoints >= limit2)
+				if (score_time >= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					byte index = 0;
 					displayUnlockedPlanes.SetPlaneToUnlocked(index);
@@ -137,11 +137,11 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			bool locked = _u.GetIsPlaneLocked(GameConstants.PAPERPLANE);
 			if (locked)
 			{
-				float limit = 60f;
-				ushort limit2 = 10;
+				float timeLimit = 60f;
+				ushort closeCallsLimit = 10;
 
 				// Paper plane needs at least 10 close calls within at most 60 seconds.
-				if (score_time <= limit && score_closeCallsPoints >= limit2)
+				if (score_time <= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					byte index = 1;
 					displayUnlockedPlanes.SetPlaneToUnlocked(index);
@@ -159,11 +159,11 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			bool locked = _u.GetIsPlaneLocked(GameConstants.BIRDPLANE);
 			if (locked)
 			{
-				float limit = 3f;
-				ushort limit2 = 3;
+				float timeLimit = 3f;
+				ushort closeCallsLimit = 3;
 
 				// Bird plane needs 3 close calls within 3 seconds or less.
-				if (score_time <= limit && score_closeCallsPoints >= limit2)
+				if (score_time <= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					byte index = 2;
 					displayUnlockedPlanes.SetPlaneToUnlocked(index);
@@ -182,10 +182,10 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			if (locked)
 			{
 				// Any time qualifies; only 25 close calls count.
-				float limit = 0f;
-				ushort limit2 = 25;
+				float timeLimit = 0f;
+				ushort closeCallsLimit = 25;
 
-				if (score_time >= limit && score_closeCallsPoints >= limit2)
+				if (score_time >= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					byte index = 3;
 					displayUnlockedPlanes.SetPlaneToUnlocked(index);
@@ -204,10 +204,10 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			if (locked)
 			{
 				// Survive at least 200 seconds; close calls are not required.
-				float limit = 200f;
-				ushort limit2 = 0;
+				float timeLimit = 200f;
+				ushort closeCallsLimit = 0;
 
-				if (score_time >= limit && score_closeCallsPoints >= limit2)
+				if (score_time >= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					byte index = 4;
 					displayUnlockedPlanes.SetPlaneToUnlocked(index);
@@ -225,11 +225,11 @@ public class PlayerUnlockedPlanes : MonoBehaviour
 			bool locked = _u.GetIsPlaneLocked(GameConstants.CARPLANE);
 			if (locked)
 			{
-				float limit = 400f;
-				ushort limit2 = 20;
+				float timeLimit = 400f;
+				ushort closeCallsLimit = 20;
 
 				// Car plane needs both 400 seconds and 20 close calls in one run.
-				if (score_time >= limit && score_closeCallsPoints >= limit2)
+				if (score_time >= timeLimit && score_closeCallsPoints >= closeCallsLimit)
 				{
 					// Display indices 0 to 5 follow the order the checks run in.
 					byte index = 5;
