@@ -14,7 +14,6 @@ public class GameFunctions
     public static void GetRandomNonRepeatingValues (ref byte[] randomValuesArray, byte _numberOfIterations)
     {
         byte arrayLength = (byte)randomValuesArray.Length;
-        byte numberOfIterations = _numberOfIterations;
         int randomSelect1 = 0;
         int randomSelect2 = 0;
         byte tempVal;
@@ -25,9 +24,9 @@ public class GameFunctions
         }
 
 
-        // Draws of the same index are skipped, so fewer than numberOfIterations swaps can actually
+        // Draws of the same index are skipped, so fewer than _numberOfIterations swaps can actually
         // happen.
-        for (byte i = 0; i < numberOfIterations; i++)
+        for (byte i = 0; i < _numberOfIterations; i++)
         {
             // Choose a random number for the index for the list
             randomSelect1 = Random.Range(0, arrayLength);

@@ -29,14 +29,12 @@ public class SoundManager : MonoBehaviour {
 
     private void TurnVolumeOn() {
         isSoundOn = true;
-        float onValue = 1f;
-        AudioListener.volume = onValue;
+        AudioListener.volume = 1f;
     }
 
     private void TurnVolumeOff() {
         isSoundOn = false;
-        float zeroValue = 0f;
-        AudioListener.volume = zeroValue;
+        AudioListener.volume = 0f;
     }
 
     public void MuteSoundDuringPause(bool state) {
