@@ -65,9 +65,9 @@ public class EnemyPlaneSpawner : MonoBehaviour {
 	{
 		float rand = 0;
 		// The int overload excludes the max, so this returns 0 or 1.
-		byte total = (byte)Random.Range(0, 2);
+		byte leftOrRight = (byte)Random.Range(0, 2);
 
-		switch(total)
+		switch(leftOrRight)
 		{
 		case 0 : // LEFT
             // Left lands in -110 to -79, right in 80 to 111.

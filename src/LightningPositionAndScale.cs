@@ -32,18 +32,18 @@ public class LightningPositionAndScale : MonoBehaviour
 
         // Depth alone picks the band shared by the sound and the flash, so both fade together with
         // distance.
-        byte z = 
+        byte distanceToPlayerValue = 
             ScaleLightningPropertiesDeterminedByItsPosition(thisTransform.position.z);
 
         if (lightningStrikeSound != null)
         {
-            lightningStrikeSound.PlayLightningStrikeSound(z);
+            lightningStrikeSound.PlayLightningStrikeSound(distanceToPlayerValue);
         }
 
         if (lightningFlash != null)
         {
             lightningFlash.
-                FlashByPositionOfLightningStrike(z);
+                FlashByPositionOfLightningStrike(distanceToPlayerValue);
         }
     }
 

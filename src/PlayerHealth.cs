@@ -56,9 +56,9 @@ public class PlayerHealth : MonoBehaviour
 	private void TurnOffPlane()
 	{
 		// The byte cast assumes fewer than 256 children.
-		byte t = (byte)transform.childCount;
+		byte childCount = (byte)transform.childCount;
 
-		for (byte i = 0; i < t; i++)
+		for (byte i = 0; i < childCount; i++)
 		{
 			if (transform.GetChild(i) != null)
 			{

@@ -86,45 +86,45 @@ public class PlayerPreferences : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A missing or unknown saved value falls back to medium; in that case temp itself, not 14, is
-	/// passed to SetMediumSpeed as the tilt speed.
+	/// A missing or unknown saved value falls back to medium; in that case the saved value itself,
+	/// not 14, is passed to SetMediumSpeed as the tilt speed.
 	/// </summary>
 	private void OnEnable()
 	{
-		int temp = PlayerPrefs.GetInt("planeMovementSpeed", (int)PlaneSpeeds.mediumSpeed);
+		int savedSpeed = PlayerPrefs.GetInt("planeMovementSpeed", (int)PlaneSpeeds.mediumSpeed);
 
-		switch (temp)
+		switch (savedSpeed)
 		{
 			case (int)PlaneSpeeds.veryLowSpeed:
-			SetVeryLowSpeed(temp);
+			SetVeryLowSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.lowSpeed:
-			SetLowSpeed(temp);
+			SetLowSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.lowMediumSpeed:
-			SetLowMediumSpeed(temp);
+			SetLowMediumSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.mediumSpeed:
-			SetMediumSpeed(temp);
+			SetMediumSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.mediumHighSpeed:
-			SetMediumHighSpeed(temp);
+			SetMediumHighSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.highSpeed:
-			SetHighSpeed(temp);
+			SetHighSpeed(savedSpeed);
 			break;
 
 			case (int)PlaneSpeeds.veryHighSpeed:
-			SetVeryHighSpeed(temp);
+			SetVeryHighSpeed(savedSpeed);
 			break;
 
 			default:
-			SetMediumSpeed(temp);
+			SetMediumSpeed(savedSpeed);
 			break;
 		}
 	}

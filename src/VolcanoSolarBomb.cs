@@ -127,84 +127,84 @@ public class VolcanoSolarBomb : MonoBehaviour
 
         if (distanceToTheBomb >= 0f && distanceToTheBomb <= 32f)
         {
-            byte c = 7;
-            float d = 0.2f;
-            float e = 5f;
+            byte flashColor = 7;
+            float shakeTime = 0.2f;
+            float magnitude = 5f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 32f && distanceToTheBomb <= 33f)
         {
-            byte c = 6;
-            float d = 0.2f;
-            float e = 5f;
+            byte flashColor = 6;
+            float shakeTime = 0.2f;
+            float magnitude = 5f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 33f && distanceToTheBomb <= 34f)
         {
-            byte c = 5;
-            float d = 0.45f;
-            float e = 4.5f;
+            byte flashColor = 5;
+            float shakeTime = 0.45f;
+            float magnitude = 4.5f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 34f && distanceToTheBomb <= 38f)
         {
-            byte c = 4;
-            float d = 0.4f;
-            float e = 4f;
+            byte flashColor = 4;
+            float shakeTime = 0.4f;
+            float magnitude = 4f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 38f && distanceToTheBomb <= 42f)
         {
-            byte c = 3;
-            float d = 0.35f;
-            float e = 3.5f;
+            byte flashColor = 3;
+            float shakeTime = 0.35f;
+            float magnitude = 3.5f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 42f && distanceToTheBomb <= 48f)
         {
-            byte c = 2;
-            float d = 0.3f;
-            float e = 3f;
+            byte flashColor = 2;
+            float shakeTime = 0.3f;
+            float magnitude = 3f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 48f && distanceToTheBomb <= 52f)
         {
-            byte c = 1;
-            float d = 0.275f;
-            float e = 2.75f;
+            byte flashColor = 1;
+            float shakeTime = 0.275f;
+            float magnitude = 2.75f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else if (distanceToTheBomb > 52f && distanceToTheBomb <= 60f)
         {
-            byte c = 0;
-            float d = 0.25f;
-            float e = 2.5f;
+            byte flashColor = 0;
+            float shakeTime = 0.25f;
+            float magnitude = 2.5f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
         else
         {
-            byte c = 99;
-            float d = 0.2f;
-            float e = 2f;
+            byte flashColor = 99;
+            float shakeTime = 0.2f;
+            float magnitude = 2f;
 
-            _flashColorChosen = c;
-            CameraShake.cs.MakeCameraShake(d, e);
+            _flashColorChosen = flashColor;
+            CameraShake.cs.MakeCameraShake(shakeTime, magnitude);
         }
 
 

@@ -85,7 +85,7 @@ public class WhaleSpawner : MonoBehaviour
 
     private float GetRandomXPosition()
     {
-        float tempX;
+        float xPosition;
 
         // The whale lands on one side or the other: x from -25 to -17.5, or from 17.5 to 25.
         byte randomPosition = (byte)Random.Range(0, 2);
@@ -93,16 +93,16 @@ public class WhaleSpawner : MonoBehaviour
         {
             case 0:
                 {
-                    tempX = -20f + Random.Range(-5f, 2.5f);
+                    xPosition = -20f + Random.Range(-5f, 2.5f);
                     break;
                 }
             default:
                 {
-                    tempX = 20f + Random.Range(-2.5f, 5f);
+                    xPosition = 20f + Random.Range(-2.5f, 5f);
                     break;
                 }
         }
 
-        return tempX;
+        return xPosition;
     }
 }
