@@ -25,7 +25,7 @@ public static class GameConstants
     public static readonly string volcano = "Volcano";
     public static readonly string snowman = "Snowman";
     
-	// Speed for all objects moving across the x axis.
+	// Speed for all objects moving toward the player along the z axis.
 	public const float objectSpeed = 45;
     public const float birdSpeed = 100;
     public const float enemySpeed = 120;
